@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class CaptureCamera : MonoBehaviour
+{
+	private WebCamTexture webCamTexture;
+	private Material mat;
+
+	// Use this for initialization
+	void Start()
+	{
+		webCamTexture = new WebCamTexture();
+		webCamTexture.Play();
+		mat = GetComponent<Renderer>().material;
+
+		if (mat != null)
+		{
+			mat.mainTexture = webCamTexture;
+		}
+
+		// Scales the object to the webcam texture's pixel width and height.
+		transform.localScale = new Vector3(webCamTexture.width, webCamTexture.height, webCamTexture.height);
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class LinkMicrophone : MonoBehaviour
+{
+
+	public AudioSource source;
+	public string micName;
+	// Use this for initialization
+	void Start()
+	{
+		if (source == null) return;
+
+		foreach (string device in Microphone.devices)
+			Debug.Log("mic: " + device);
+
+		// Null selects the default microphone. Records a looping one-second clip at 22050 Hz.
+		source.clip = Microphone.Start(null, true, 1, 22050);
+		source.loop = true;
+		// Wait until the recording has started
+		while (Microphone.GetPosition(null) <= 0) { }
+
+		source.Play();
+
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+}

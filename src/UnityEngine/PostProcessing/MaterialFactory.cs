@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System;
+
+namespace UnityEngine.PostProcessing
+{
+    /// <summary>
+    /// Caches one material per shader name so repeated Get calls reuse it; Dispose destroys every
+    /// cached material and empties the cache.
+    /// </summary>
+    public sealed class MaterialFactory : IDisposable
+    {
+        Dictionary<string, Material> m_Materials;
+
+        public MaterialFactory()
+        {
+            m_Materials = new Dictionary<string, Material>();
+        }
+
+        public Material Get(string shaderName)
+        {
+            Material material;
+
+            if (!m_Materials.TryGetValue(shaderName, out material))
+            {
+                // Only runs on a cache miss; an unknown shader name throws instead of caching
+                // null.
+                var shader = Shader.Find(shaderName);
+                if (shader == null)
+                    throw new ArgumentException(string.Format("Shader not found ({0})", shaderName));
+
+                // The name keeps only the text after the last slash, e.g. "Hidden/Post FX/Bloom"
+                // becomes "PostFX - Bloom".
+                material = new Material(shader)
+                {
+                    name = string.Format("PostFX - {0}", shaderName.Substring(shaderName.LastIndexOf("/") + 1)),
+                    hideFlags = HideFlags.DontSave
+                };
+
+                m_Materials.Add(shaderName, material);
+            }
+
+            return material;
+        }
+
+        public void Dispose()
+        {
+            foreach (var mat in m_Materials.Values)
+                GraphicsUtils.Destroy(mat);
+
+            m_Materials.Clear();
+        }
+    }
+}
