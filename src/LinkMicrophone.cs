@@ -13,11 +13,11 @@ public class LinkMicrophone : MonoBehaviour
 		foreach (string device in Microphone.devices)
 			Debug.Log("mic: " + device);
 
-		// Null selects the default microphone. Records a looping one-second clip at 22050 Hz.
-		source.clip = Microphone.Start(null, true, 1, 22050);
+		// An empty micName selects the default microphone. Records a looping one-second clip at 22050 Hz.
+		source.clip = Microphone.Start(micName, true, 1, 22050);
 		source.loop = true;
 		// Wait until the recording has started
-		while (Microphone.GetPosition(null) <= 0) { }
+		while (Microphone.GetPosition(micName) <= 0) { }
 
 		source.Play();
 
