@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine.
+
 namespace UnityEngine;
 
 public record struct Matrix4x4(System.Numerics.Matrix4x4 m)

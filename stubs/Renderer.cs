@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine: draws its object with a material, made on first access.
+
 namespace UnityEngine;
 
 public class Renderer : Component

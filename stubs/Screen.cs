@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine: the screen's size in pixels, a host setting.
+
 namespace UnityEngine;
 
 public static class Screen

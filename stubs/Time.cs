@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine.
+
 namespace UnityEngine;
 
 public static class Time

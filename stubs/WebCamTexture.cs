@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine: a camera device, whose frame size the host sets.
+
 namespace UnityEngine;
 
 public class WebCamTexture : Texture
