@@ -1,4 +1,4 @@
-// The start: one scene of the scripts, four seconds of scripted input through the player loop.
+// The start: one scene of the scripts, run through the player loop.
 using UnityEngine;
 
 PlayerLoop.Reset();

@@ -61,7 +61,7 @@ public class AnimateOnSpectrum : MonoBehaviour
 
 
 		// E.g. low 0, high 2, level 1 and maxVal 1 give 0.5; lerp 1 jumps straight to that value.
-		lastVal = Mathf.Lerp(lastVal, (lowVal + spectrum.Levels[channel]) * (maxVal / highVal), lerp);
+		lastVal = Mathf.Lerp(lastVal, (spectrum.Levels[channel] - lowVal) * (maxVal / highVal), lerp);
 
 		// A zero highVal can turn the product into NaN, which is reset to 0 here.
 		if (float.IsNaN(lastVal)) lastVal = 0f;

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class CaptureCamera : MonoBehaviour
@@ -6,7 +7,7 @@ public class CaptureCamera : MonoBehaviour
 	private Material mat;
 
 	// Use this for initialization
-	void Start()
+	IEnumerator Start()
 	{
 		webCamTexture = new WebCamTexture();
 		webCamTexture.Play();
@@ -17,7 +18,13 @@ public class CaptureCamera : MonoBehaviour
 			mat.mainTexture = webCamTexture;
 		}
 
+		while (!webCamTexture.didUpdateThisFrame) yield return null;
 		// Scales the object to the webcam texture's pixel width and height.
 		transform.localScale = new Vector3(webCamTexture.width, webCamTexture.height, webCamTexture.height);
+	}
+
+	void OnDestroy()
+	{
+		if (webCamTexture != null) webCamTexture.Stop();
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class LinkMicrophone : MonoBehaviour
@@ -6,9 +7,9 @@ public class LinkMicrophone : MonoBehaviour
 	public AudioSource source;
 	public string micName;
 	// Use this for initialization
-	void Start()
+	IEnumerator Start()
 	{
-		if (source == null) return;
+		if (source == null) yield break;
 
 		foreach (string device in Microphone.devices)
 			Debug.Log("mic: " + device);
@@ -17,7 +18,7 @@ public class LinkMicrophone : MonoBehaviour
 		source.clip = Microphone.Start(micName, true, 1, 22050);
 		source.loop = true;
 		// Wait until the recording has started
-		while (Microphone.GetPosition(micName) <= 0) { }
+		while (Microphone.GetPosition(micName) <= 0) yield return null;
 
 		source.Play();
 

@@ -29,7 +29,7 @@ public class MorphMarker : MonoBehaviour
         // its offset into the plot point at its index, then redraws.
         if (lastPosition != transform.localPosition && startPosition != transform.localPosition)
         {
-            if (wmm.plotPoints != null && index < wmm.plotPoints.Length)
+            if (wmm != null && wmm.plotPoints != null && index < wmm.plotPoints.Length)
             {
                 Debug.Log("moved warp point");
                 wmm.plotPoints[index] = transform.localPosition - startPosition;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a camera's projection, view and rays; it renders no pixels.
+// Stand-in for the Unity engine: a camera's projection and rays; it renders no pixels.
 
 namespace UnityEngine;
 
@@ -7,27 +7,17 @@ public class Camera : Behaviour
 	public enum MonoOrStereoscopicEye { Left, Right, Mono }
 
 	public bool orthographic;
-	public float orthographicSize = 5f, fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f;
-	Matrix4x4? projection, view;
+	public float orthographicSize = 5f, fieldOfView = 60f;
+	Matrix4x4? projection;
 
 	public float aspect => (float)Screen.width / Screen.height;
 	public Matrix4x4 projectionMatrix { get => projection ?? Projection(); set => projection = value; }
 	public void ResetProjectionMatrix() => projection = null;
-	public Matrix4x4 worldToCameraMatrix { get => view ?? View(); set => view = value; }
-	public void ResetWorldToCameraMatrix() => view = null;
+	public void ResetWorldToCameraMatrix() { }
 
 	Matrix4x4 Projection() => new(System.Numerics.Matrix4x4.Transpose(orthographic
-		? System.Numerics.Matrix4x4.CreateOrthographic(2f * orthographicSize * aspect, 2f * orthographicSize, nearClipPlane, farClipPlane)
-		: System.Numerics.Matrix4x4.CreatePerspectiveFieldOfView(fieldOfView * MathF.PI / 180f, aspect, nearClipPlane, farClipPlane)));
-
-	Matrix4x4 View()
-	{
-		var r = transform.rotation;
-		var m = System.Numerics.Matrix4x4.CreateFromQuaternion(new(r.x, r.y, r.z, r.w));
-		var t = Quaternion.Inverse(r) * -transform.position;
-		(m.M14, m.M24, m.M34) = (t.x, t.y, t.z);
-		return Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * new Matrix4x4(m);
-	}
+		? System.Numerics.Matrix4x4.CreateOrthographic(2f * orthographicSize * aspect, 2f * orthographicSize, 0.3f, 1000f)
+		: System.Numerics.Matrix4x4.CreatePerspectiveFieldOfView(fieldOfView * MathF.PI / 180f, aspect, 0.3f, 1000f)));
 
 	public Ray ScreenPointToRay(Vector3 pos)
 	{

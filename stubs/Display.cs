@@ -7,8 +7,6 @@ public class Display
 	public static Display[] displays;
 	public bool active { get; private set; }
 
-	static Display() => Connect(1);
-
 	public static void Connect(int count) => displays = Enumerable.Range(0, count).Select(i => new Display { active = i == 0 }).ToArray();
 
 	public void Activate() => active = true;

@@ -10,7 +10,7 @@ public sealed class GameObject : Object
 	public int layer;
 	public Transform transform { get; }
 
-	public GameObject(string name = "New Game Object")
+	public GameObject(string name)
 	{
 		this.name = name;
 		transform = new Transform { gameObject = this };

@@ -30,5 +30,4 @@ public class Object
 	public static implicit operator bool(Object obj) => obj is not null && !obj.destroyed;
 	public static bool operator ==(Object a, Object b) => (bool)a || (bool)b ? ReferenceEquals(a, b) : true;
 	public static bool operator !=(Object a, Object b) => !(a == b);
-	public override string ToString() => name + " (" + GetType().FullName + ")";
 }

@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine: the host's player loop, which runs the scene one frame a step.
+using System.Collections;
 using System.Reflection;
 
 namespace UnityEngine;
@@ -6,10 +7,12 @@ namespace UnityEngine;
 public static class PlayerLoop
 {
 	internal static readonly List<GameObject> objects = new();
+	static readonly List<IEnumerator> routines = new();
 
 	public static void Reset()
 	{
 		objects.Clear();
+		routines.Clear();
 		Input.Reset();
 		Time.time = 0f;
 		Display.Connect(1);
@@ -38,6 +41,7 @@ public static class PlayerLoop
 		}
 		foreach (var message in new[] { "FixedUpdate", "Update", "LateUpdate" })
 			foreach (var b in Live<MonoBehaviour>()) if (b.started && b.enabled) Call(b, message);
+		routines.RemoveAll(routine => !routine.MoveNext());
 		foreach (var camera in Live<Camera>().Where(c => c.enabled))
 			foreach (var message in new[] { "OnPreCull", "OnPreRender", "OnPostRender" })
 				foreach (var b in camera.GetComponents<MonoBehaviour>()) if (b.enabled) Call(b, message);
@@ -47,8 +51,9 @@ public static class PlayerLoop
 
 	internal static void Call(MonoBehaviour b, string message)
 	{
-		if (b.gameObject.activeInHierarchy && !b.destroyed)
-			b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
-				?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
+		if (b.gameObject.activeInHierarchy && !b.destroyed
+			&& b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+				?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null) is IEnumerator routine && routine.MoveNext())
+			routines.Add(routine);
 	}
 }

@@ -4,5 +4,6 @@ namespace UnityEngine;
 
 public class Texture : Object
 {
-	public int width, height;
+	public virtual int width { get; set; }
+	public virtual int height { get; set; }
 }

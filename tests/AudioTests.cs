@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -24,8 +25,13 @@ public class AudioTests : SceneTest
 	}
 
 	[Fact]
-	public void LinkMicrophoneLoopsTheNamedOrDefaultMicrophone()
+	public async Task LinkMicrophoneLoopsTheNamedOrDefaultMicrophone()
 	{
+		Microphone.devices = new string[0];
+		var unplugged = Add<LinkMicrophone>();
+		unplugged.source = unplugged.gameObject.AddComponent<AudioSource>();
+		await Task.Run(() => Run(1)).WaitAsync(TimeSpan.FromSeconds(1));
+		Assert.False(unplugged.source.isPlaying);
 		Microphone.devices = new[] { "Built-in", "USB" };
 		var named = Add<LinkMicrophone>();
 		named.source = named.gameObject.AddComponent<AudioSource>();
@@ -55,8 +61,9 @@ public class AudioTests : SceneTest
 		var first = Add<AnimateOnSpectrum>();
 		var second = Add<AnimateOnSpectrum>();
 		var missing = Add<AnimateOnSpectrum>("Missing");
-		(first.channel, second.channel, missing.channel) = (5, 7, 10);
-		foreach (var a in new[] { first, second, missing })
+		var late = Add<AnimateOnSpectrum>();
+		(first.channel, second.channel, missing.channel, late.channel, late.enabled) = (5, 7, 10, 5, false);
+		foreach (var a in new[] { first, second, missing, late })
 			a.gameObject.AddComponent<Animator>().clips = new[] { new AnimationClip { name = "Pulse" } };
 		var log = new StringWriter();
 		Console.SetOut(log);
@@ -64,7 +71,10 @@ public class AudioTests : SceneTest
 		Assert.Equal(0f, StateOf(first).normalizedTime);
 		Run(8, 0.05f);
 		Assert.Equal(1f, StateOf(first).normalizedTime, 2);
-		Run(9, 0.05f);
+		late.enabled = true;
+		Run(1, 0.05f);
+		Assert.Equal(0f, StateOf(late).normalizedTime);
+		Run(8, 0.05f);
 		var bins = new float[1024];
 		source.GetSpectrumData(bins, 0, FFTWindow.Blackman);
 		Assert.Equal(bins[128..256].Max(), speaker.Levels[7]);

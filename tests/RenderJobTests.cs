@@ -152,7 +152,7 @@ public class RenderJobTests : SceneTest
 	public void CaptureCameraShowsTheWebcamAtItsFrameSize()
 	{
 		var capture = Rendered<CaptureCamera>();
-		Run(1);
+		Run(2);
 		Assert.True(Assert.IsType<WebCamTexture>(MaterialOf(capture).mainTexture).isPlaying);
 		Assert.Equal(new Vector3(640f, 480f, 480f), capture.transform.localScale);
 	}
