@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class DontDestroyOnLoad : MonoBehaviour
 {
-	public DontDestroyOnLoad()
-	{ }
-
 	// Use this for initialization
 	private void Start()
 	{

@@ -6,9 +6,6 @@ public class MatchRotation : MonoBehaviour
 	public bool inverse;
 	public GameObject matchTarget;
 
-	public MatchRotation()
-	{ }
-
 	void LateUpdate()
 	{
 		if (matchTarget == null) return;
