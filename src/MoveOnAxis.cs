@@ -19,9 +19,9 @@ public class MoveOnAxis : MonoBehaviour
 		}
 
 		// Any non-zero cancel axis blocks movement for this frame.
-		foreach (var axi in cancelAxi)
+		foreach (var cancelAxis in cancelAxi)
 		{
-			if (Input.GetAxis(axi) != 0) return;
+			if (Input.GetAxis(cancelAxis) != 0) return;
 		}
 		float axis = Input.GetAxis(inputAxis);
 

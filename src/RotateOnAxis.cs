@@ -18,9 +18,9 @@ public class RotateOnAxis : MonoBehaviour
 			if (Input.GetAxis(modAxis) == 0f) return;
 		}
 
-		foreach (var axi in cancelAxi)
+		foreach (var cancelAxis in cancelAxi)
 		{
-			if (Input.GetAxis(axi) != 0) return;
+			if (Input.GetAxis(cancelAxis) != 0) return;
 		}
 		float axis = Input.GetAxis(inputAxis);
 
