@@ -88,10 +88,10 @@ public class MaskManager : MonoBehaviour
             rotOnAxis[i].enabled = false;
         }
 
-        SpriteRenderer[] rgs = masks[index].GetComponentsInChildren<SpriteRenderer>();
-        for (int i = 0; i < rgs.Length; i++)
+        SpriteRenderer[] sprites = masks[index].GetComponentsInChildren<SpriteRenderer>();
+        for (int i = 0; i < sprites.Length; i++)
         {
-            rgs[i].enabled = false;
+            sprites[i].enabled = false;
         }
 
     }
@@ -108,10 +108,10 @@ public class MaskManager : MonoBehaviour
             rotOnAxis[i].enabled = true;
         }
 
-        SpriteRenderer[] rgs = masks[index].GetComponentsInChildren<SpriteRenderer>();
-        for (int i = 0; i < rgs.Length; i++)
+        SpriteRenderer[] sprites = masks[index].GetComponentsInChildren<SpriteRenderer>();
+        for (int i = 0; i < sprites.Length; i++)
         {
-            rgs[i].enabled = true;
+            sprites[i].enabled = true;
         }
     }
 
