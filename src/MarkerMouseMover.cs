@@ -43,7 +43,7 @@ public class MarkerMouseMover : MonoBehaviour
 			buttons = new bool[3];
 		}
 
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < buttons.Length; i++)
 		{
 			buttons[i] = Input.GetMouseButton(i);
 		}
